@@ -1,0 +1,18 @@
+public class NewBehaviourScript : UnityEngine.MonoBehaviour
+{
+	public NewBehaviourScript()
+	{
+	}
+
+	public virtual void Start()
+	{
+	}
+
+	public virtual void Update()
+	{
+	}
+
+	public virtual void Main()
+	{
+	}
+}

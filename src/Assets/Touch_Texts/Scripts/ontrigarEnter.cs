@@ -1,0 +1,10 @@
+public class ontrigarEnter : UnityEngine.MonoBehaviour
+{
+	public virtual void Start()
+	{
+	}
+
+	public virtual void Update()
+	{
+	}
+}

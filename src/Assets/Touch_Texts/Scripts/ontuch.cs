@@ -1,0 +1,38 @@
+using System;
+
+public class ontuch : UnityEngine.MonoBehaviour
+{
+	private UnityEngine.Transform @object;
+
+	private UnityEngine.Vector3 offSet;
+
+	public virtual void Update()
+	{
+		int num = 0;
+		UnityEngine.Touch[] touches = UnityEngine.Input.touches;
+		for (int length = ((global::System.Array)touches).Length; num < length; num++)
+		{
+			UnityEngine.Ray ray = GetComponent<UnityEngine.Camera>().ScreenPointToRay(touches[num].position);
+			if (UnityEngine.Input.touchCount > 0 && UnityEngine.Input.GetTouch(0).phase == UnityEngine.TouchPhase.Moved)
+			{
+				if (!@object)
+				{
+					UnityEngine.RaycastHit hitInfo = default(UnityEngine.RaycastHit);
+					if (UnityEngine.Physics.Raycast(ray, out hitInfo, float.PositiveInfinity))
+					{
+						@object = hitInfo.transform;
+						offSet = @object.position - ray.origin;
+					}
+				}
+			}
+			else if (UnityEngine.Input.touchCount > 0 && UnityEngine.Input.GetTouch(0).phase == UnityEngine.TouchPhase.Ended)
+			{
+				@object = null;
+			}
+			if ((bool)@object)
+			{
+				@object.position = new UnityEngine.Vector3(ray.origin.x + offSet.x, @object.position.y, ray.origin.z + offSet.z);
+			}
+		}
+	}
+}

@@ -1,0 +1,9 @@
+[System.Serializable]
+public enum Dialogs
+{
+	Success,
+	Crashed,
+	TimeOver,
+	Paused,
+	warning
+}

@@ -1,0 +1,8 @@
+[System.Serializable]
+public enum eCameraAngles
+{
+	Normal,
+	topview,
+	steeringview,
+	BackView
+}

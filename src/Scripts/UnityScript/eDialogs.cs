@@ -1,0 +1,9 @@
+[System.Serializable]
+public enum eDialogs
+{
+	Success,
+	Crashed,
+	TimeOver,
+	Paused,
+	warning
+}

@@ -1,0 +1,7 @@
+[System.Serializable]
+public enum egamestate
+{
+	play,
+	nonplay,
+	pause
+}
