@@ -22,7 +22,7 @@ public class drumcollision1 : UnityEngine.MonoBehaviour
 			if (contacts[num].otherCollider.tag.Equals("trafic"))
 			{
 				print(contacts[num].otherCollider.name);
-				dumperscript.isCrashed = true;
+				PlayerCar_Script.isCrashed = true;
 				((UnityEngine.Behaviour)(drumcollision1)GetComponent(typeof(drumcollision1))).enabled = false;
 			}
 		}

@@ -18,7 +18,7 @@ public class woodcollision : UnityEngine.MonoBehaviour
 		{
 			if (contacts[num].otherCollider.tag.Equals("ground"))
 			{
-				dumperscript.isCrashed = true;
+				PlayerCar_Script.isCrashed = true;
 			}
 		}
 	}

@@ -1,0 +1,4 @@
+public class GameConstants
+{
+    public static float PlayerCarSpeed;
+}
