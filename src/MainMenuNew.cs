@@ -112,7 +112,7 @@ public class MainMenuNew : MonoBehaviour
 				GUI.BeginGroup(GroupRect);
 				GUI.DrawTexture(backgroundScreenPos3, backgroundScreen3);
 				GUI.DrawTexture(new Rect(GetWidth(180), GetHeight(100), GetWidth(420), GetHeight(200)), dialogframe);
-				if (GUI.Button (new Rect(GetWidth(200), GetHeight(250), GetWidth(110), GetHeight(0)), string.Empty, yes))
+				if (GUI.Button (new Rect(GetWidth(200), GetHeight(250), GetWidth(110), GetHeight(105)), string.Empty, yes))
 			Application.Quit();
 		if (GUI.Button (new Rect(GetWidth(450), GetHeight(250), GetWidth(110), GetHeight(105)), string.Empty, no))
 				Isdialog=false;		

@@ -159,7 +159,7 @@ public class main_manue : MonoBehaviour
 	{
 		GUI.BeginGroup(GroupRect);
 		GUI.DrawTexture(new Rect(GetWidth(180),GetHeight(100), GetWidth(420), GetHeight(200)), dialogframe);
-		if (GUI.Button (new Rect(GetWidth(200), GetHeight(240), GetWidth(120), GetHeight(0)), string.Empty, yes))
+		if (GUI.Button (new Rect(GetWidth(200), GetHeight(240), GetWidth(120), GetHeight(60)), string.Empty, yes))
 			{
 				Application.Quit();
 			}
