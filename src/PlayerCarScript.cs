@@ -204,6 +204,7 @@ public class PlayerCar_Script : MonoBehaviour
         w = Screen.width;
         h = Screen.height;
         TrailerParked = false;
+        isCrashed = false;
         GetComponent<Rigidbody>().centerOfMass = new Vector3(0.0f, -0.5f, 0.0f);
         BrakeButtonNormalText = (Texture)Resources.Load("brake");
         BrakeButtonActiveText = (Texture)Resources.Load("brake");
@@ -314,6 +315,8 @@ public class PlayerCar_Script : MonoBehaviour
             EndTracking(t);
         }
         #endregion
+        BackLeftWheel.motorTorque = BackRightWheel.motorTorque = EngineTorque * simplevaue;
+        FrontLeftWheel.brakeTorque = FrontRightWheel.brakeTorque = BackLeftWheel.brakeTorque = BackRightWheel.brakeTorque = brakevaue;
     }
 
     public virtual void OnCollisionEnter(Collision collision)
@@ -364,7 +367,7 @@ public class PlayerCar_Script : MonoBehaviour
         if (levelCompleted && !isCrashed && !isPaused)
         {
             PlayerPrefs.SetInt(Application.loadedLevelName, score);
-            PlayerPrefs.SetInt("LockedLevel" + Application.loadedLevel, Application.loadedLevel);
+            PlayerPrefs.SetInt("LockedLevel" + (Application.loadedLevel + 1), Application.loadedLevel);
             PlayerPrefs.Save();
             GetComponent<Rigidbody>().Sleep();
             score = (int)(timeDuration - startTime);
