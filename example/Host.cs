@@ -10,6 +10,7 @@ using UnityEngine;
 // stands in for physics (moves, velocities, wheels, collisions, triggers) and reports each frame.
 public class Host
 {
+    // 1/64 s adds up exactly in a float, so the level clock reaches whole seconds on time.
     public const float FrameTime = 1f / 64f;
 
     readonly Dictionary<int, Touch> touches = new Dictionary<int, Touch>();
