@@ -80,7 +80,7 @@ public class Player : UnityEngine.MonoBehaviour
 	{
 		CurSpeed = GetComponent<UnityEngine.Rigidbody>().velocity.magnitude * 3;
 		GetComponent<UnityEngine.Rigidbody>().drag = GetComponent<UnityEngine.Rigidbody>().velocity.magnitude / 250;
-		EngineRPM = BackWheel.rpm / 2 * GearRatio[CurrentGear];
+		EngineRPM = BackWheel.rpm * GearRatio[CurrentGear];
 		ShiftGears();
 		GetComponent<UnityEngine.AudioSource>().pitch = UnityEngine.Mathf.Abs(EngineRPM / MaxEngineRPM) + 1;
 		if (GetComponent<UnityEngine.AudioSource>().pitch > 2)
