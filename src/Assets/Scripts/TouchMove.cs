@@ -16,7 +16,7 @@ public class TouchMove : UnityEngine.MonoBehaviour
 			{
 				if (touches[num].phase == UnityEngine.TouchPhase.Began || touches[num].phase == UnityEngine.TouchPhase.Moved)
 				{
-					UnityEngine.Vector3 v = UnityEngine.Camera.main.transform.InverseTransformPoint(UnityEngine.Camera.main.transform.position);
+					UnityEngine.Vector3 v = UnityEngine.Camera.main.transform.InverseTransformPoint(hitInfo.point);
 					@object.transform.position = UnityEngine.Camera.main.ScreenToWorldPoint(new UnityEngine.Vector3(touches[num].position.x, touches[num].position.y, v.z - 0.5f));
 				}
 			}
