@@ -61,17 +61,17 @@ public class Host
                 Find(word[1]).transform.position = new Vector3(Number(word[2]), Number(word[3]), Number(word[4]));
                 break;
             case "velocity":
-                Find(word[1]).GetComponent<Rigidbody>().velocity = new Vector3(Number(word[2]), Number(word[3]), Number(word[4]));
+                Find<Rigidbody>(word[1]).velocity = new Vector3(Number(word[2]), Number(word[3]), Number(word[4]));
                 break;
             case "rpm":
-                Find(word[1]).GetComponent<WheelCollider>().rpm = Number(word[2]);
+                Find<WheelCollider>(word[1]).rpm = Number(word[2]);
                 break;
             case "slip":
-                Find(word[1]).GetComponent<WheelCollider>().sidewaysSlip = Number(word[2]);
+                Find<WheelCollider>(word[1]).sidewaysSlip = Number(word[2]);
                 break;
             case "collide":
-                Engine.Send(Find(word[1]), "OnCollisionEnter", new Collision(new ContactPoint { otherCollider = Find(word[2]).GetComponent<Collider>() }));
-                Engine.Send(Find(word[2]), "OnCollisionEnter", new Collision(new ContactPoint { otherCollider = Find(word[1]).GetComponent<Collider>() }));
+                Engine.Send(Find(word[1]), "OnCollisionEnter", new Collision(new ContactPoint { otherCollider = Find<Collider>(word[2]) }));
+                Engine.Send(Find(word[2]), "OnCollisionEnter", new Collision(new ContactPoint { otherCollider = Find<Collider>(word[1]) }));
                 break;
             case "trigger":
                 Engine.Send(Find(word[1]), "OnTriggerEnter", Find(word[2]).GetComponent<Collider>());
@@ -131,6 +131,8 @@ public class Host
     static float Number(string text) => float.Parse(text, CultureInfo.InvariantCulture);
 
     static GameObject Find(string name) => GameObject.Find(name) ?? throw new ArgumentException("no object " + name);
+
+    static T Find<T>(string name) where T : Component => Find(name).GetComponent<T>() ?? throw new ArgumentException(name + " has no " + typeof(T).Name);
 
     static string Format(object value) => value is float || value is double
         ? string.Format(CultureInfo.InvariantCulture, "{0:0.###}", value) : Convert.ToString(value, CultureInfo.InvariantCulture);

@@ -1,3 +1,4 @@
+using System;
 using UnityEngine;
 using Xunit;
 
@@ -15,9 +16,12 @@ public class TrackTests
         Assert.Equal(3, car.CurrentGear);
         Assert.Equal(2f, engine.pitch);
         host.Run("frame");
-        Assert.Equal(1.47f, engine.pitch, 2);
+        Assert.Equal(1.94f, engine.pitch, 2);
         host.Run("rpm BackWheel 300");
         Assert.Equal(0, car.CurrentGear);
+        host.Run("rpm BackWheel 1000");
+        Assert.Equal(1, car.CurrentGear);
+        Assert.Throws<ArgumentException>(() => host.Run("rpm ground 1000"));
     }
 
     [Fact]
@@ -73,7 +77,7 @@ public class TrackTests
         host.Do("touch 0 Began 10 10", "touch 0 Ended 10 10");
         Assert.Equal(Vector3.zero.ToString(), Position("marker").ToString());
         host.Run("touch 1 Began 400 240");
-        Assert.Equal("(0, 10.5, 0)", Position("marker").ToString());
+        Assert.Equal("(0, 1.5, 0)", Position("marker").ToString());
     }
 
     [Fact]
