@@ -58,22 +58,18 @@ public class Player : UnityEngine.MonoBehaviour
 		centerOfMass.y = -0.8f;
 		GetComponent<UnityEngine.Rigidbody>().centerOfMass = centerOfMass;
 		trackWidth = (int)TrackBottomCollider.GetComponent<UnityEngine.Collider>().bounds.size.z;
-		int num = trackWidth;
 		UnityEngine.Vector3 position = track2.transform.position;
-		float z = position.z = num;
-		UnityEngine.Vector3 vector = track2.transform.position = position;
-		int num2 = 2 * trackWidth;
+		position.z = trackWidth;
+		track2.transform.position = position;
 		UnityEngine.Vector3 position2 = track3.transform.position;
-		float z2 = position2.z = num2;
-		UnityEngine.Vector3 vector2 = track3.transform.position = position2;
-		int num3 = 3 * trackWidth;
+		position2.z = 2 * trackWidth;
+		track3.transform.position = position2;
 		UnityEngine.Vector3 position3 = track4.transform.position;
-		float z3 = position3.z = num3;
-		UnityEngine.Vector3 vector3 = track4.transform.position = position3;
-		int num4 = 4 * trackWidth;
+		position3.z = 3 * trackWidth;
+		track4.transform.position = position3;
 		UnityEngine.Vector3 position4 = track5.transform.position;
-		float z4 = position4.z = num4;
-		UnityEngine.Vector3 vector4 = track5.transform.position = position4;
+		position4.z = 4 * trackWidth;
+		track5.transform.position = position4;
 	}
 
 	public virtual void Update()
@@ -90,9 +86,9 @@ public class Player : UnityEngine.MonoBehaviour
 		float z = UnityEngine.Mathf.LerpAngle(transform.rotation.eulerAngles.z, -BackWheel.steerAngle * 2, 5 * UnityEngine.Time.deltaTime);
 		UnityEngine.Quaternion rotation = transform.rotation;
 		UnityEngine.Vector3 eulerAngles = rotation.eulerAngles;
-		float z2 = eulerAngles.z = z;
-		UnityEngine.Vector3 vector = rotation.eulerAngles = eulerAngles;
-		UnityEngine.Quaternion quaternion = transform.rotation = rotation;
+		eulerAngles.z = z;
+		rotation.eulerAngles = eulerAngles;
+		transform.rotation = rotation;
 		BackWheel.motorTorque = EngineTorque / GearRatio[CurrentGear] * UnityEngine.Input.GetAxis("Vertical");
 		FrontWheel.steerAngle = SteerAngle * UnityEngine.Input.GetAxis("Horizontal");
 		if (CurSpeed > 30)
@@ -122,29 +118,29 @@ public class Player : UnityEngine.MonoBehaviour
 	{
 		if (EngineRPM >= MaxEngineRPM)
 		{
-			int num = CurrentGear;
+			int gear = CurrentGear;
 			for (int i = 0; i < GearRatio.Length; i++)
 			{
 				if (BackWheel.rpm * GearRatio[i] < MaxEngineRPM)
 				{
-					num = i;
+					gear = i;
 					break;
 				}
 			}
-			CurrentGear = num;
+			CurrentGear = gear;
 		}
 		if (EngineRPM <= MinEngineRPM)
 		{
-			int num2 = CurrentGear;
-			for (int num3 = GearRatio.Length - 1; num3 >= 0; num3--)
+			int gear = CurrentGear;
+			for (int i = GearRatio.Length - 1; i >= 0; i--)
 			{
-				if (BackWheel.rpm * GearRatio[num3] > MinEngineRPM)
+				if (BackWheel.rpm * GearRatio[i] > MinEngineRPM)
 				{
-					num2 = num3;
+					gear = i;
 					break;
 				}
 			}
-			CurrentGear = num2;
+			CurrentGear = gear;
 		}
 	}
 
@@ -152,10 +148,9 @@ public class Player : UnityEngine.MonoBehaviour
 	{
 		if (onTrack1 && transform.position.z >= trackCounter * trackWidth + trackWidth / 10)
 		{
-			int num = (trackCounter + 4) * trackWidth + trackWidth;
 			UnityEngine.Vector3 position = track6.transform.position;
-			float z = position.z = num;
-			UnityEngine.Vector3 vector = track6.transform.position = position;
+			position.z = (trackCounter + 4) * trackWidth + trackWidth;
+			track6.transform.position = position;
 			onTrack1 = false;
 			onTrack2 = true;
 			onTrack3 = false;
@@ -167,10 +162,9 @@ public class Player : UnityEngine.MonoBehaviour
 		}
 		if (onTrack2 && transform.position.z >= trackCounter * trackWidth + trackWidth / 10)
 		{
-			int num2 = (trackCounter + 4) * trackWidth + trackWidth;
 			UnityEngine.Vector3 position2 = track1.transform.position;
-			float z2 = position2.z = num2;
-			UnityEngine.Vector3 vector2 = track1.transform.position = position2;
+			position2.z = (trackCounter + 4) * trackWidth + trackWidth;
+			track1.transform.position = position2;
 			onTrack1 = false;
 			onTrack2 = false;
 			onTrack3 = true;
@@ -182,10 +176,9 @@ public class Player : UnityEngine.MonoBehaviour
 		}
 		if (onTrack3 && transform.position.z >= trackCounter * trackWidth + trackWidth / 10)
 		{
-			int num3 = (trackCounter + 4) * trackWidth + trackWidth;
 			UnityEngine.Vector3 position3 = track2.transform.position;
-			float z3 = position3.z = num3;
-			UnityEngine.Vector3 vector3 = track2.transform.position = position3;
+			position3.z = (trackCounter + 4) * trackWidth + trackWidth;
+			track2.transform.position = position3;
 			onTrack1 = false;
 			onTrack2 = false;
 			onTrack3 = false;
@@ -197,10 +190,9 @@ public class Player : UnityEngine.MonoBehaviour
 		}
 		if (onTrack4 && transform.position.z >= trackCounter * trackWidth + trackWidth / 10)
 		{
-			int num4 = (trackCounter + 4) * trackWidth + trackWidth;
 			UnityEngine.Vector3 position4 = track3.transform.position;
-			float z4 = position4.z = num4;
-			UnityEngine.Vector3 vector4 = track3.transform.position = position4;
+			position4.z = (trackCounter + 4) * trackWidth + trackWidth;
+			track3.transform.position = position4;
 			onTrack1 = false;
 			onTrack2 = false;
 			onTrack3 = false;
@@ -212,10 +204,9 @@ public class Player : UnityEngine.MonoBehaviour
 		}
 		if (onTrack5 && transform.position.z >= trackCounter * trackWidth + trackWidth / 10)
 		{
-			int num5 = (trackCounter + 4) * trackWidth + trackWidth;
 			UnityEngine.Vector3 position5 = track4.transform.position;
-			float z5 = position5.z = num5;
-			UnityEngine.Vector3 vector5 = track4.transform.position = position5;
+			position5.z = (trackCounter + 4) * trackWidth + trackWidth;
+			track4.transform.position = position5;
 			onTrack1 = false;
 			onTrack2 = false;
 			onTrack3 = false;
@@ -227,10 +218,9 @@ public class Player : UnityEngine.MonoBehaviour
 		}
 		if (onTrack6 && transform.position.z >= trackCounter * trackWidth + trackWidth / 10)
 		{
-			int num6 = (trackCounter + 4) * trackWidth + trackWidth;
 			UnityEngine.Vector3 position6 = track5.transform.position;
-			float z6 = position6.z = num6;
-			UnityEngine.Vector3 vector6 = track5.transform.position = position6;
+			position6.z = (trackCounter + 4) * trackWidth + trackWidth;
+			track5.transform.position = position6;
 			onTrack1 = true;
 			onTrack2 = false;
 			onTrack3 = false;
