@@ -6,18 +6,17 @@ public class TouchMove : UnityEngine.MonoBehaviour
 
 	public virtual void Update()
 	{
-		int num = 0;
 		UnityEngine.Touch[] touches = UnityEngine.Input.touches;
-		for (int length = ((global::System.Array)touches).Length; num < length; num++)
+		for (int i = 0; i < touches.Length; i++)
 		{
-			UnityEngine.Ray ray = UnityEngine.Camera.main.ScreenPointToRay(touches[num].position);
-			UnityEngine.RaycastHit hitInfo = default(UnityEngine.RaycastHit);
+			UnityEngine.Ray ray = UnityEngine.Camera.main.ScreenPointToRay(touches[i].position);
+			UnityEngine.RaycastHit hitInfo;
 			if (UnityEngine.Physics.Raycast(ray, out hitInfo, 100f))
 			{
-				if (touches[num].phase == UnityEngine.TouchPhase.Began || touches[num].phase == UnityEngine.TouchPhase.Moved)
+				if (touches[i].phase == UnityEngine.TouchPhase.Began || touches[i].phase == UnityEngine.TouchPhase.Moved)
 				{
 					UnityEngine.Vector3 v = UnityEngine.Camera.main.transform.InverseTransformPoint(hitInfo.point);
-					@object.transform.position = UnityEngine.Camera.main.ScreenToWorldPoint(new UnityEngine.Vector3(touches[num].position.x, touches[num].position.y, v.z - 0.5f));
+					@object.transform.position = UnityEngine.Camera.main.ScreenToWorldPoint(new UnityEngine.Vector3(touches[i].position.x, touches[i].position.y, v.z - 0.5f));
 				}
 			}
 		}

@@ -15,15 +15,14 @@ public class drumcollision1 : UnityEngine.MonoBehaviour
 
 	public virtual void OnCollisionEnter(UnityEngine.Collision collision)
 	{
-		int num = 0;
 		UnityEngine.ContactPoint[] contacts = collision.contacts;
-		for (int length = ((global::System.Array)contacts).Length; num < length; num++)
+		for (int i = 0; i < contacts.Length; i++)
 		{
-			if (contacts[num].otherCollider.tag.Equals("trafic"))
+			if (contacts[i].otherCollider.tag.Equals("trafic"))
 			{
-				print(contacts[num].otherCollider.name);
+				print(contacts[i].otherCollider.name);
 				PlayerCar_Script.isCrashed = true;
-				((UnityEngine.Behaviour)(drumcollision1)GetComponent(typeof(drumcollision1))).enabled = false;
+				((drumcollision1)GetComponent(typeof(drumcollision1))).enabled = false;
 			}
 		}
 	}

@@ -8,16 +8,15 @@ public class ontuch : UnityEngine.MonoBehaviour
 
 	public virtual void Update()
 	{
-		int num = 0;
 		UnityEngine.Touch[] touches = UnityEngine.Input.touches;
-		for (int length = ((global::System.Array)touches).Length; num < length; num++)
+		for (int i = 0; i < touches.Length; i++)
 		{
-			UnityEngine.Ray ray = GetComponent<UnityEngine.Camera>().ScreenPointToRay(touches[num].position);
+			UnityEngine.Ray ray = GetComponent<UnityEngine.Camera>().ScreenPointToRay(touches[i].position);
 			if (UnityEngine.Input.touchCount > 0 && UnityEngine.Input.GetTouch(0).phase == UnityEngine.TouchPhase.Moved)
 			{
 				if (!@object)
 				{
-					UnityEngine.RaycastHit hitInfo = default(UnityEngine.RaycastHit);
+					UnityEngine.RaycastHit hitInfo;
 					if (UnityEngine.Physics.Raycast(ray, out hitInfo, float.PositiveInfinity))
 					{
 						@object = hitInfo.transform;
@@ -29,7 +28,7 @@ public class ontuch : UnityEngine.MonoBehaviour
 			{
 				@object = null;
 			}
-			if ((bool)@object)
+			if (@object)
 			{
 				@object.position = new UnityEngine.Vector3(ray.origin.x + offSet.x, @object.position.y, ray.origin.z + offSet.z);
 			}

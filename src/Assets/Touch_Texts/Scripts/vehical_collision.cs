@@ -15,11 +15,10 @@ public class vehical_collision : UnityEngine.MonoBehaviour
 
 	public virtual void OnCollisionEnter(UnityEngine.Collision collision)
 	{
-		int num = 0;
 		UnityEngine.ContactPoint[] contacts = collision.contacts;
-		for (int length = ((global::System.Array)contacts).Length; num < length; num++)
+		for (int i = 0; i < contacts.Length; i++)
 		{
-			if (contacts[num].otherCollider.tag.Equals("trafic"))
+			if (contacts[i].otherCollider.tag.Equals("trafic"))
 			{
 				PlayerCar_Script.isCrashed = true;
 			}

@@ -12,11 +12,10 @@ public class woodcollision : UnityEngine.MonoBehaviour
 
 	public virtual void OnCollisionEnter(UnityEngine.Collision collision)
 	{
-		int num = 0;
 		UnityEngine.ContactPoint[] contacts = collision.contacts;
-		for (int length = ((global::System.Array)contacts).Length; num < length; num++)
+		for (int i = 0; i < contacts.Length; i++)
 		{
-			if (contacts[num].otherCollider.tag.Equals("ground"))
+			if (contacts[i].otherCollider.tag.Equals("ground"))
 			{
 				PlayerCar_Script.isCrashed = true;
 			}
