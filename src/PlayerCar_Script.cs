@@ -126,10 +126,10 @@ public class PlayerCar_Script : MonoBehaviour
     public float MinEngineRPM = 100f;
 
     [NonSerialized]
-    public static float simplevaue;
+    public static float throttleValue;
 
     [NonSerialized]
-    public static float brakevaue;
+    public static float brakeValue;
 
     private float EngineRPM;
 
@@ -315,8 +315,8 @@ public class PlayerCar_Script : MonoBehaviour
             EndTracking(t);
         }
         #endregion
-        BackLeftWheel.motorTorque = BackRightWheel.motorTorque = EngineTorque * simplevaue;
-        FrontLeftWheel.brakeTorque = FrontRightWheel.brakeTorque = BackLeftWheel.brakeTorque = BackRightWheel.brakeTorque = brakevaue;
+        BackLeftWheel.motorTorque = BackRightWheel.motorTorque = EngineTorque * throttleValue;
+        FrontLeftWheel.brakeTorque = FrontRightWheel.brakeTorque = BackLeftWheel.brakeTorque = BackRightWheel.brakeTorque = brakeValue;
     }
 
     public virtual void OnCollisionEnter(Collision collision)

@@ -59,14 +59,13 @@ public class TouchTracker
 
     public virtual void Begin(Touch touch)
     {
-        bool isResumeTouch = true;
-        Vector2 pos = new Vector2(touch.position.x, (float)Screen.height - touch.position.y);
+        Vector2 pos = new Vector2(touch.position.x, Screen.height - touch.position.y);
         if (PlayerCar_Script.btnForwardRect.Contains(pos))
         {
             PlayerCar_Script.ForwardButtonPressed = true;
-            if (PlayerCar_Script.isParkingGear == isResumeTouch && PlayerCar_Script.ForwardButtonPressed == isResumeTouch)
+            if (PlayerCar_Script.isParkingGear && PlayerCar_Script.ForwardButtonPressed)
                 moveForward = true;
-            else if (!PlayerCar_Script.isParkingGear && PlayerCar_Script.ForwardButtonPressed == isResumeTouch)
+            else if (!PlayerCar_Script.isParkingGear && PlayerCar_Script.ForwardButtonPressed)
                 moveBackward = true;
         }
         if (PlayerCar_Script.btnBrakeRect.Contains(pos))
@@ -88,15 +87,13 @@ public class TouchTracker
 
     public virtual void Update(Touch touch)
     {
-        bool isResumeTouch = true;
         this.touch = touch;
-        Vector2 pos = new Vector2(touch.position.x, (float)Screen.height - touch.position.y);
         isDirty = true;
 
         if (moveForward)
         {
-            if (PlayerCar_Script.isParkingGear == isResumeTouch)
-                PlayerCar_Script.simplevaue = 0.9f;
+            if (PlayerCar_Script.isParkingGear)
+                PlayerCar_Script.throttleValue = 0.9f;
             else
             {
                 PlayerCar_Script.isParkingGear = false;
@@ -108,7 +105,7 @@ public class TouchTracker
         if (moveBackward)
         {
             if (PlayerCar_Script.isParkingGear == false)
-                PlayerCar_Script.simplevaue = -0.9f;
+                PlayerCar_Script.throttleValue = -0.9f;
             else
             {
                 PlayerCar_Script.isParkingGear = true;
@@ -116,8 +113,8 @@ public class TouchTracker
                 moveBackward = false;
             }
         }
-        if (brake == isResumeTouch)
-            PlayerCar_Script.brakevaue = 10;
+        if (brake)
+            PlayerCar_Script.brakeValue = 10;
     }
 
     public virtual void Clean()
@@ -133,21 +130,20 @@ public class TouchTracker
         {
             moveForward = false;
             PlayerCar_Script.ForwardButtonPressed = false;
-            PlayerCar_Script.simplevaue = 0;
+            PlayerCar_Script.throttleValue = 0;
 
         }
         if (moveBackward)
         {
             moveBackward = false;
             PlayerCar_Script.ForwardButtonPressed = false;
-            PlayerCar_Script.simplevaue = 0;
+            PlayerCar_Script.throttleValue = 0;
         }
         if (brake)
         {
             brake = false;
             PlayerCar_Script.BrakeButtonPressed = false;
-            PlayerCar_Script.brakevaue = 0;
-            PlayerCar_Script.brakevaue = 0;
+            PlayerCar_Script.brakeValue = 0;
         }
         Vector2 v = touch.position - firstTouch.position;
         v /= totalTime;
