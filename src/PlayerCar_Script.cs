@@ -241,7 +241,7 @@ public class PlayerCar_Script : MonoBehaviour
         btnBrakeRect = new Rect((float)GetWidth(655f), (float)GetHeight(405f), (float)GetWidth(70f), (float)GetHeight(69f));
         btnBrakeRect1 = new Rect((float)GetWidth(655f), (float)GetHeight(415f), (float)GetWidth(70f), (float)GetHeight(59f));
         GroupRect = new Rect(0.0f, 0.0f, (float)GetWidth(800f), (float)GetHeight(480f));
-        DialogBoxRect = new Rect((float)(Screen.width / 2 - 380), (float)(Screen.height / 2 - 250), 300f, 300f);
+        DialogBoxRect = new Rect(Screen.width / 2 - 380, Screen.height / 2 - 250, 300f, 300f);
         CameraRect = new Rect((float)GetWidth(730f), (float)GetHeight(10f), (float)GetWidth(60f), (float)GetHeight(59f));
         pauseRect = new Rect((float)GetWidth(730f), (float)GetHeight(10f), (float)GetWidth(60f), (float)GetHeight(59f));
         CameraViewChanged = false;
@@ -280,12 +280,8 @@ public class PlayerCar_Script : MonoBehaviour
 
 
         #region Touch codes   
-        int count = Input.touchCount;
-
-        TouchTracker tracker;
-        foreach (object t1 in trackers)
+        foreach (TouchTracker tracker in trackers)
         {
-            tracker = (TouchTracker)t1;
             tracker.Clean();
         }
 
@@ -301,17 +297,14 @@ public class PlayerCar_Script : MonoBehaviour
 
         System.Collections.ArrayList finishedTrackers = new System.Collections.ArrayList();
 
-        foreach (object t2 in trackers)
+        foreach (TouchTracker t in trackers)
         {
-            TouchTracker t = (TouchTracker)t2;
-
             if (!t.isDirty)
                 finishedTrackers.Add(t);
         }
 
-        foreach (object t3 in finishedTrackers)
+        foreach (TouchTracker t in finishedTrackers)
         {
-            TouchTracker t = (TouchTracker)t3;
             EndTracking(t);
         }
         #endregion
@@ -403,7 +396,7 @@ public class PlayerCar_Script : MonoBehaviour
         {
             labels.fontSize = TimerFormat.getFontSize(20);
 
-            GUI.Box(new Rect(0.65f * w, 0.02f * h, (float)200, (float)40), "Time : " + TimerFormat.FormatTime(Etimer), labels);
+            GUI.Box(new Rect(0.65f * w, 0.02f * h, 200f, 40f), "Time : " + TimerFormat.FormatTime(Etimer), labels);
 
         }
         else
