@@ -69,8 +69,8 @@ public class manu : UnityEngine.MonoBehaviour
 	public manu()
 	{
 		rotationangle = 0.2f;
-		w = (float)UnityEngine.Screen.width;
-		h = (float)UnityEngine.Screen.height;
+		w = UnityEngine.Screen.width;
+		h = UnityEngine.Screen.height;
 	}
 
 	public virtual void Start()
@@ -92,7 +92,7 @@ public class manu : UnityEngine.MonoBehaviour
 		playPos = new UnityEngine.Rect((float)GetWidth(530f), (float)GetHeight(150f), (float)GetWidth(250f), (float)GetHeight(59f));
 		morePos = new UnityEngine.Rect((float)GetWidth(520f), (float)GetHeight(250f), (float)GetWidth(250f), (float)GetHeight(59f));
 		titlePos = new UnityEngine.Rect((float)GetWidth(10f), (float)GetHeight(50f), (float)GetWidth(350f), (float)GetHeight(209f));
-		GroupRect = new UnityEngine.Rect((float)0, (float)0, (float)GetWidth(800f), (float)GetHeight(480f));
+		GroupRect = new UnityEngine.Rect(0, 0, (float)GetWidth(800f), (float)GetHeight(480f));
 		level1Texture.normal.background = (UnityEngine.Texture2D)UnityEngine.Resources.Load("LevelsMenu/level1");
 		level1Texture.hover.background = (UnityEngine.Texture2D)UnityEngine.Resources.Load("LevelsMenu/level1-ON");
 		level1Texture.active.background = (UnityEngine.Texture2D)UnityEngine.Resources.Load("LevelsMenu/level1-ON");
@@ -126,10 +126,10 @@ public class manu : UnityEngine.MonoBehaviour
 		labels.fontSize = GetFontSize(15f);
 		labels.alignment = UnityEngine.TextAnchor.MiddleCenter;
 		labels.font = (UnityEngine.Font)UnityEngine.Resources.Load("28 Days Later_0");
-		levelFramePos = new UnityEngine.Rect((float)0, (float)GetHeight(50f), (float)GetWidth(800f), (float)GetHeight(400f));
+		levelFramePos = new UnityEngine.Rect(0, (float)GetHeight(50f), (float)GetWidth(800f), (float)GetHeight(400f));
 		UnityEngine.Screen.orientation = UnityEngine.ScreenOrientation.LandscapeLeft;
-		w = (float)UnityEngine.Screen.width;
-		h = (float)UnityEngine.Screen.height;
+		w = UnityEngine.Screen.width;
+		h = UnityEngine.Screen.height;
 		UnityEngine.PlayerPrefs.SetInt("LockedLevel1", 1);
 		UnityEngine.PlayerPrefs.Save();
 	}
@@ -194,52 +194,44 @@ public class manu : UnityEngine.MonoBehaviour
 
 	public virtual void createLevelItem(int level, float x, float y, float w, float h, UnityEngine.GUIStyle lvltextur)
 	{
-		int num = UnityEngine.PlayerPrefs.GetInt("level" + level);
-		bool flag;
-		if (UnityEngine.PlayerPrefs.GetInt("LockedLevel" + level) == 0)
-		{
-			flag = true;
-		}
-		else
-		{
-			flag = false;
-		}
+		int levelScore = UnityEngine.PlayerPrefs.GetInt("level" + level);
+		bool isLocked = UnityEngine.PlayerPrefs.GetInt("LockedLevel" + level) == 0;
 		UnityEngine.Rect position = new UnityEngine.Rect(x, y, w, h);
 		int width = (int)position.width;
 		int height = (int)position.height;
-		if (UnityEngine.GUI.Button(position, string.Empty, lvltextur) && !flag)
+		if (UnityEngine.GUI.Button(position, string.Empty, lvltextur) && !isLocked)
 		{
 			isLoadingLevel = true;
 			UnityEngine.Application.LoadLevel(level);
 		}
-		if (!flag)
+		if (!isLocked)
 		{
-			if (num >= 50)
+			if (levelScore >= 50)
 			{
 				UnityEngine.GUI.DrawTexture(new UnityEngine.Rect(x + (float)GetWidth(3f), y + (float)GetHeight(150f), (float)GetWidth(30f), (float)GetHeight(30f)), StarActiveTexture);
 				UnityEngine.GUI.DrawTexture(new UnityEngine.Rect(x + (float)GetWidth(33f), y + (float)GetHeight(150f), (float)GetWidth(30f), (float)GetHeight(30f)), StarActiveTexture);
 				UnityEngine.GUI.DrawTexture(new UnityEngine.Rect(x + (float)GetWidth(63f), y + (float)GetHeight(150f), (float)GetWidth(30f), (float)GetHeight(30f)), StarActiveTexture);
 			}
-			if (num >= 30 && num < 50)
+			if (levelScore >= 30 && levelScore < 50)
 			{
 				UnityEngine.GUI.DrawTexture(new UnityEngine.Rect(x + (float)GetWidth(3f), y + (float)GetHeight(150f), (float)GetWidth(30f), (float)GetHeight(30f)), StarActiveTexture);
 				UnityEngine.GUI.DrawTexture(new UnityEngine.Rect(x + (float)GetWidth(33f), y + (float)GetHeight(150f), (float)GetWidth(30f), (float)GetHeight(30f)), StarActiveTexture);
 				UnityEngine.GUI.DrawTexture(new UnityEngine.Rect(x + (float)GetWidth(63f), y + (float)GetHeight(150f), (float)GetWidth(30f), (float)GetHeight(30f)), StarTexture);
 			}
-			if (num >= 10 && num < 30)
+			if (levelScore >= 10 && levelScore < 30)
 			{
 				UnityEngine.GUI.DrawTexture(new UnityEngine.Rect(x + (float)GetWidth(3f), y + (float)GetHeight(150f), (float)GetWidth(30f), (float)GetHeight(30f)), StarActiveTexture);
 				UnityEngine.GUI.DrawTexture(new UnityEngine.Rect(x + (float)GetWidth(33f), y + (float)GetHeight(150f), (float)GetWidth(30f), (float)GetHeight(30f)), StarTexture);
 				UnityEngine.GUI.DrawTexture(new UnityEngine.Rect(x + (float)GetWidth(63f), y + (float)GetHeight(150f), (float)GetWidth(30f), (float)GetHeight(30f)), StarTexture);
 			}
-			if (num < 10)
+			if (levelScore < 10)
 			{
 				UnityEngine.GUI.DrawTexture(new UnityEngine.Rect(x + (float)GetWidth(3f), y + (float)GetHeight(150f), (float)GetWidth(30f), (float)GetHeight(30f)), StarTexture);
 				UnityEngine.GUI.DrawTexture(new UnityEngine.Rect(x + (float)GetWidth(33f), y + (float)GetHeight(150f), (float)GetWidth(30f), (float)GetHeight(30f)), StarTexture);
 				UnityEngine.GUI.DrawTexture(new UnityEngine.Rect(x + (float)GetWidth(63f), y + (float)GetHeight(150f), (float)GetWidth(30f), (float)GetHeight(30f)), StarTexture);
 			}
 		}
-		if (flag)
+		if (isLocked)
 		{
 			buttonStyle.normal.background = (UnityEngine.Texture2D)LevelLockedTexture;
 			if (UnityEngine.GUI.Button(new UnityEngine.Rect(x + (float)GetWidth(70f), y + (float)GetHeight(35f), (float)GetWidth(50f), (float)GetHeight(65f)), string.Empty, buttonStyle))
@@ -250,14 +242,14 @@ public class manu : UnityEngine.MonoBehaviour
 
 	public virtual int GetHeight(float value)
 	{
-		float num = value * 100f / 480f;
-		return unchecked((int)global::UnityScript.Lang.UnityBuiltins.parseInt((float)UnityEngine.Screen.height * num / 100f));
+		float percentage = value * 100f / 480f;
+		return UnityScript.Lang.UnityBuiltins.parseInt(UnityEngine.Screen.height * percentage / 100f);
 	}
 
 	public virtual int GetWidth(float value)
 	{
-		float num = value * 100f / 800f;
-		return unchecked((int)global::UnityScript.Lang.UnityBuiltins.parseInt((float)UnityEngine.Screen.width * num / 100f));
+		float percentage = value * 100f / 800f;
+		return UnityScript.Lang.UnityBuiltins.parseInt(UnityEngine.Screen.width * percentage / 100f);
 	}
 
 	public virtual int GetFontSize(float Ratio)
