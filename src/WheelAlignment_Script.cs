@@ -10,10 +10,6 @@ public class WheelAlignment_Script : MonoBehaviour
 
 	private float RotationValue;
 
-	public WheelAlignment_Script()
-	{
-	}
-
 	public virtual void Update()
 	{
 		RaycastHit hit;

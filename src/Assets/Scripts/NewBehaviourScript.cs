@@ -1,9 +1,5 @@
 public class NewBehaviourScript : UnityEngine.MonoBehaviour
 {
-	public NewBehaviourScript()
-	{
-	}
-
 	public virtual void Start()
 	{
 	}
