@@ -63,9 +63,9 @@ public class TouchTracker
         if (PlayerCar_Script.btnForwardRect.Contains(pos))
         {
             PlayerCar_Script.ForwardButtonPressed = true;
-            if (PlayerCar_Script.isParkingGear && PlayerCar_Script.ForwardButtonPressed)
+            if (PlayerCar_Script.isParkingGear)
                 moveForward = true;
-            else if (!PlayerCar_Script.isParkingGear && PlayerCar_Script.ForwardButtonPressed)
+            else if (!PlayerCar_Script.isParkingGear)
                 moveBackward = true;
         }
         if (PlayerCar_Script.btnBrakeRect.Contains(pos))
