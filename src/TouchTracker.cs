@@ -65,7 +65,7 @@ public class TouchTracker
             PlayerCar_Script.ForwardButtonPressed = true;
             if (PlayerCar_Script.isParkingGear)
                 moveForward = true;
-            else if (!PlayerCar_Script.isParkingGear)
+            else
                 moveBackward = true;
         }
         if (PlayerCar_Script.btnBrakeRect.Contains(pos))
