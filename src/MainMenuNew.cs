@@ -56,18 +56,18 @@ public class MainMenuNew : MonoBehaviour
 		backStyle.hover.background = Resources.Load("back-on") as Texture2D;
 		backStyle.active.background = Resources.Load("back-on") as Texture2D;
 		
-		backgroundScreenPos1 = new Rect(0, 0, (float)GetWidth(800), (float)GetHeight(480));
-		backgroundScreenPos = new Rect(0, 0, (float)GetWidth(800), (float)GetHeight(480));
-		backgroundScreenPos3 = new Rect(0, 0, (float)GetWidth(800), (float)GetHeight(480));
-		playPos = new Rect((float)GetWidth(400), (float)GetHeight(310), (float)GetWidth(180), (float)GetHeight(180));
-		ratePos = new Rect((float)GetWidth(157), (float)GetHeight(150), (float)GetWidth(250), (float)GetHeight(59));
-		morePos = new Rect((float)GetWidth(155), (float)GetHeight(377), (float)GetWidth(150), (float)GetHeight(73));
-		aboutPos = new Rect((float)GetWidth(600), (float)GetHeight(310), (float)GetWidth(180), (float)GetHeight(180));
-		GroupRect=new Rect(0,0,(float)GetWidth(800),(float)GetHeight(480));
+		backgroundScreenPos1 = new Rect(0, 0, GetWidth(800), GetHeight(480));
+		backgroundScreenPos = new Rect(0, 0, GetWidth(800), GetHeight(480));
+		backgroundScreenPos3 = new Rect(0, 0, GetWidth(800), GetHeight(480));
+		playPos = new Rect(GetWidth(400), GetHeight(310), GetWidth(180), GetHeight(180));
+		ratePos = new Rect(GetWidth(157), GetHeight(150), GetWidth(250), GetHeight(59));
+		morePos = new Rect(GetWidth(155), GetHeight(377), GetWidth(150), GetHeight(73));
+		aboutPos = new Rect(GetWidth(600), GetHeight(310), GetWidth(180), GetHeight(180));
+		GroupRect=new Rect(0,0,GetWidth(800),GetHeight(480));
 			
-		exitPos = new Rect((float)GetWidth(185), (float)GetHeight(220), (float)GetWidth(75), (float)GetHeight(55));
-		aboutCPos = new Rect((float)GetWidth(0), (float)GetHeight(0), (float)GetWidth(800), (float)GetHeight(480));
-		backPos = new Rect((float)GetWidth(10), (float)GetHeight(438), (float)GetWidth(104), (float)GetHeight(40));
+		exitPos = new Rect(GetWidth(185), GetHeight(220), GetWidth(75), GetHeight(55));
+		aboutCPos = new Rect(GetWidth(0), GetHeight(0), GetWidth(800), GetHeight(480));
+		backPos = new Rect(GetWidth(10), GetHeight(438), GetWidth(104), GetHeight(40));
 	}
 	public void loadDisplayAd()
 	{

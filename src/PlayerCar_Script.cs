@@ -234,16 +234,16 @@ public class PlayerCar_Script : MonoBehaviour
         ResumeButtonStyle.normal.background = (Texture2D)Resources.Load("resume-btn-off");
         ResumeButtonStyle.hover.background = (Texture2D)Resources.Load("resume-btn-on");
         ResumeButtonStyle.active.background = (Texture2D)Resources.Load("resume-btn-on");
-        btnForwardRect = new Rect((float)GetWidth(735f), (float)GetHeight(335f), (float)GetWidth(50f), (float)GetHeight(139f));
-        btnForwardRect1 = new Rect((float)GetWidth(735f), (float)GetHeight(350f), (float)GetWidth(50f), (float)GetHeight(125f));
-        btnBackwardRect = new Rect((float)GetWidth(180f), (float)GetHeight(40f), (float)GetWidth(150f), (float)GetHeight(69f));
-        tglbtnParkingRect = new Rect((float)GetWidth(660f), (float)GetHeight(180f), (float)GetWidth(130f), (float)GetHeight(130f));
-        btnBrakeRect = new Rect((float)GetWidth(655f), (float)GetHeight(405f), (float)GetWidth(70f), (float)GetHeight(69f));
-        btnBrakeRect1 = new Rect((float)GetWidth(655f), (float)GetHeight(415f), (float)GetWidth(70f), (float)GetHeight(59f));
-        GroupRect = new Rect(0.0f, 0.0f, (float)GetWidth(800f), (float)GetHeight(480f));
+        btnForwardRect = new Rect(GetWidth(735f), GetHeight(335f), GetWidth(50f), GetHeight(139f));
+        btnForwardRect1 = new Rect(GetWidth(735f), GetHeight(350f), GetWidth(50f), GetHeight(125f));
+        btnBackwardRect = new Rect(GetWidth(180f), GetHeight(40f), GetWidth(150f), GetHeight(69f));
+        tglbtnParkingRect = new Rect(GetWidth(660f), GetHeight(180f), GetWidth(130f), GetHeight(130f));
+        btnBrakeRect = new Rect(GetWidth(655f), GetHeight(405f), GetWidth(70f), GetHeight(69f));
+        btnBrakeRect1 = new Rect(GetWidth(655f), GetHeight(415f), GetWidth(70f), GetHeight(59f));
+        GroupRect = new Rect(0.0f, 0.0f, GetWidth(800f), GetHeight(480f));
         DialogBoxRect = new Rect(Screen.width / 2 - 380, Screen.height / 2 - 250, 300f, 300f);
-        CameraRect = new Rect((float)GetWidth(730f), (float)GetHeight(10f), (float)GetWidth(60f), (float)GetHeight(59f));
-        pauseRect = new Rect((float)GetWidth(730f), (float)GetHeight(10f), (float)GetWidth(60f), (float)GetHeight(59f));
+        CameraRect = new Rect(GetWidth(730f), GetHeight(10f), GetWidth(60f), GetHeight(59f));
+        pauseRect = new Rect(GetWidth(730f), GetHeight(10f), GetWidth(60f), GetHeight(59f));
         CameraViewChanged = false;
         cameraCurrentView = eCameraAngles.Normal;
         labels.normal.textColor = Color.white;
@@ -443,46 +443,46 @@ public class PlayerCar_Script : MonoBehaviour
         if (dialog == eDialogs.Success)
         {
             GUI.BeginGroup(GroupRect);
-            GUI.DrawTexture(new Rect((float)GetWidth(180f), (float)GetHeight(40f), (float)GetWidth(440f), (float)GetHeight(334f)), TitleTexture);
-            if (GUI.Button(new Rect((float)GetWidth(470f), (float)GetHeight(200f), (float)GetWidth(100f), (float)GetHeight(54f)), string.Empty, LevelsButtonStyle))
+            GUI.DrawTexture(new Rect(GetWidth(180f), GetHeight(40f), GetWidth(440f), GetHeight(334f)), TitleTexture);
+            if (GUI.Button(new Rect(GetWidth(470f), GetHeight(200f), GetWidth(100f), GetHeight(54f)), string.Empty, LevelsButtonStyle))
             {
                 Application.LoadLevel("manue");
             }
-            if (GUI.Button(new Rect((float)GetWidth(345f), (float)GetHeight(200f), (float)GetWidth(100f), (float)GetHeight(54f)), string.Empty, RestartButtonStyle))
+            if (GUI.Button(new Rect(GetWidth(345f), GetHeight(200f), GetWidth(100f), GetHeight(54f)), string.Empty, RestartButtonStyle))
                 Application.LoadLevel(Application.loadedLevelName);
-            if (GUI.Button(new Rect((float)GetWidth(220f), (float)GetHeight(200f), (float)GetWidth(100f), (float)GetHeight(54f)), string.Empty, NextButtonStyle))
+            if (GUI.Button(new Rect(GetWidth(220f), GetHeight(200f), GetWidth(100f), GetHeight(54f)), string.Empty, NextButtonStyle))
                 Application.LoadLevel(Application.loadedLevel + 1);
             GUI.EndGroup();
         }
         if (dialog == eDialogs.Crashed)
         {
             GUI.BeginGroup(GroupRect);
-            GUI.DrawTexture(new Rect((float)GetWidth(180f), (float)GetHeight(40f), (float)GetWidth(440f), (float)GetHeight(334f)), levelfailedtxture);
-            if (GUI.Button(new Rect((float)GetWidth(250f), (float)GetHeight(200f), (float)GetWidth(100f), (float)GetHeight(54f)), string.Empty, RestartButtonStyle))
+            GUI.DrawTexture(new Rect(GetWidth(180f), GetHeight(40f), GetWidth(440f), GetHeight(334f)), levelfailedtxture);
+            if (GUI.Button(new Rect(GetWidth(250f), GetHeight(200f), GetWidth(100f), GetHeight(54f)), string.Empty, RestartButtonStyle))
             {
                 Application.LoadLevel(Application.loadedLevelName);
                 isCrashed = false;
             }
 
-            if (GUI.Button(new Rect((float)GetWidth(420f), (float)GetHeight(200f), (float)GetWidth(100f), (float)GetHeight(54f)), string.Empty, LevelsButtonStyle))
+            if (GUI.Button(new Rect(GetWidth(420f), GetHeight(200f), GetWidth(100f), GetHeight(54f)), string.Empty, LevelsButtonStyle))
                 Application.LoadLevel("manue");
             GUI.EndGroup();
         }
         if (dialog == eDialogs.TimeOver)
         {
             GUI.BeginGroup(GroupRect);
-            GUI.DrawTexture(new Rect((float)GetWidth(180f), (float)GetHeight(40f), (float)GetWidth(440f), (float)GetHeight(334f)), levelfailedtxture);
-            if (GUI.Button(new Rect((float)GetWidth(250f), (float)GetHeight(200f), (float)GetWidth(100f), (float)GetHeight(54f)), string.Empty, RestartButtonStyle))
+            GUI.DrawTexture(new Rect(GetWidth(180f), GetHeight(40f), GetWidth(440f), GetHeight(334f)), levelfailedtxture);
+            if (GUI.Button(new Rect(GetWidth(250f), GetHeight(200f), GetWidth(100f), GetHeight(54f)), string.Empty, RestartButtonStyle))
                 Application.LoadLevel(Application.loadedLevelName);
-            if (GUI.Button(new Rect((float)GetWidth(420f), (float)GetHeight(200f), (float)GetWidth(100f), (float)GetHeight(54f)), string.Empty, LevelsButtonStyle))
+            if (GUI.Button(new Rect(GetWidth(420f), GetHeight(200f), GetWidth(100f), GetHeight(54f)), string.Empty, LevelsButtonStyle))
                 Application.LoadLevel("manue");
             GUI.EndGroup();
         }
         if (dialog == eDialogs.Paused)
         {
             GUI.BeginGroup(GroupRect);
-            GUI.DrawTexture(new Rect((float)GetWidth(180f), (float)GetHeight(40f), (float)GetWidth(440f), (float)GetHeight(334f)), LevelPausedTexture);
-            if (GUI.Button(new Rect((float)GetWidth(220f), (float)GetHeight(200f), (float)GetWidth(100f), (float)GetHeight(54f)), string.Empty, ResumeButtonStyle))
+            GUI.DrawTexture(new Rect(GetWidth(180f), GetHeight(40f), GetWidth(440f), GetHeight(334f)), LevelPausedTexture);
+            if (GUI.Button(new Rect(GetWidth(220f), GetHeight(200f), GetWidth(100f), GetHeight(54f)), string.Empty, ResumeButtonStyle))
             {
                 isPaused = false;
                 isMenuAds = true;
@@ -491,10 +491,10 @@ public class PlayerCar_Script : MonoBehaviour
 
             }
 
-            if (GUI.Button(new Rect((float)GetWidth(345f), (float)GetHeight(200f), (float)GetWidth(100f), (float)GetHeight(54f)), string.Empty, RestartButtonStyle))
+            if (GUI.Button(new Rect(GetWidth(345f), GetHeight(200f), GetWidth(100f), GetHeight(54f)), string.Empty, RestartButtonStyle))
 
                 Application.LoadLevel(Application.loadedLevelName);
-            if (GUI.Button(new Rect((float)GetWidth(470f), (float)GetHeight(200f), (float)GetWidth(100f), (float)GetHeight(54f)), string.Empty, LevelsButtonStyle))
+            if (GUI.Button(new Rect(GetWidth(470f), GetHeight(200f), GetWidth(100f), GetHeight(54f)), string.Empty, LevelsButtonStyle))
 
                 Application.LoadLevel("manue");
             GUI.EndGroup();

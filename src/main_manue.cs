@@ -68,8 +68,8 @@ public class main_manue : MonoBehaviour
 		morePos = new Rect(GetWidth(550), GetHeight(250), GetWidth(250), GetHeight(65));
 	    titlePos = new Rect(GetWidth(10),GetHeight(50),GetWidth(350),GetHeight(209));
 		
-		GroupRect=new Rect(0,0,(float)GetWidth(800),(float)GetHeight(480));
-		backgroundScreenPos3 = new Rect(0, 0, (float)GetWidth(800), (float)GetHeight(480));
+		GroupRect=new Rect(0,0,GetWidth(800),GetHeight(480));
+		backgroundScreenPos3 = new Rect(0, 0, GetWidth(800), GetHeight(480));
    
 		/*Loding All buttons with its state*/
 		level1Texture.normal.background = Resources.Load("LevelsMenu/Level 1") as Texture2D;
