@@ -197,8 +197,6 @@ public class manu : UnityEngine.MonoBehaviour
 		int levelScore = UnityEngine.PlayerPrefs.GetInt("level" + level);
 		bool isLocked = UnityEngine.PlayerPrefs.GetInt("LockedLevel" + level) == 0;
 		UnityEngine.Rect position = new UnityEngine.Rect(x, y, w, h);
-		int width = (int)position.width;
-		int height = (int)position.height;
 		if (UnityEngine.GUI.Button(position, string.Empty, lvltextur) && !isLocked)
 		{
 			isLoadingLevel = true;
@@ -254,7 +252,7 @@ public class manu : UnityEngine.MonoBehaviour
 
 	public virtual int GetFontSize(float Ratio)
 	{
-		return (int)(UnityEngine.Mathf.Min((float)UnityEngine.Screen.width, (float)UnityEngine.Screen.height) / Ratio);
+		return (int)(UnityEngine.Mathf.Min(UnityEngine.Screen.width, UnityEngine.Screen.height) / Ratio);
 	}
 
 	public virtual void quitdialog()
@@ -274,6 +272,6 @@ public class manu : UnityEngine.MonoBehaviour
 	{
 		UnityEngine.Handheld.SetActivityIndicatorStyle(UnityEngine.AndroidActivityIndicatorStyle.Large);
 		UnityEngine.Handheld.StartActivityIndicator();
-		yield return new UnityEngine.WaitForSeconds((float)0);
+		yield return new UnityEngine.WaitForSeconds(0f);
 	}
 }
