@@ -354,7 +354,7 @@ public class PlayerCar_Script : MonoBehaviour
         {
             playstate();
             Time.timeScale = 1f;
-            ((SpeedMeter)GetComponent(typeof(SpeedMeter))).enabled = true;
+            GetComponent<SpeedMeter>().enabled = true;
         }
            
         if (levelCompleted && !isCrashed && !isPaused)
@@ -364,7 +364,7 @@ public class PlayerCar_Script : MonoBehaviour
             PlayerPrefs.Save();
             GetComponent<Rigidbody>().Sleep();
             score = (int)(timeDuration - startTime);
-            ((SpeedMeter)GetComponent(typeof(SpeedMeter))).enabled = false;
+            GetComponent<SpeedMeter>().enabled = false;
             gmstate = egamestate.nonplay;
             if (isleadAds)
             {
@@ -375,7 +375,7 @@ public class PlayerCar_Script : MonoBehaviour
         }
         else if (isCrashed && !isPaused && !levelCompleted)
         {
-            ((SpeedMeter)GetComponent(typeof(SpeedMeter))).enabled = false;
+            GetComponent<SpeedMeter>().enabled = false;
             if (isDeathAds)
             {
                 GUIManager.Instance.GameOver();
@@ -406,7 +406,7 @@ public class PlayerCar_Script : MonoBehaviour
             print("timeover");
             GetComponent<Rigidbody>().Sleep();
             gmstate = egamestate.nonplay;
-            ((SpeedMeter)GetComponent(typeof(SpeedMeter))).enabled = false;
+            GetComponent<SpeedMeter>().enabled = false;
             if (isDeathAds)
             {
                 GUIManager.Instance.GameOver();
@@ -419,7 +419,7 @@ public class PlayerCar_Script : MonoBehaviour
         {
             GetComponent<Rigidbody>().Sleep();
             gmstate = egamestate.nonplay;
-            ((SpeedMeter)GetComponent(typeof(SpeedMeter))).enabled = false;
+            GetComponent<SpeedMeter>().enabled = false;
         }
 
     }

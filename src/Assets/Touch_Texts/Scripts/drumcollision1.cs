@@ -22,7 +22,7 @@ public class drumcollision1 : UnityEngine.MonoBehaviour
 			{
 				print(contacts[i].otherCollider.name);
 				PlayerCar_Script.isCrashed = true;
-				((drumcollision1)GetComponent(typeof(drumcollision1))).enabled = false;
+				GetComponent<drumcollision1>().enabled = false;
 			}
 		}
 	}
