@@ -145,7 +145,5 @@ public class TouchTracker
             PlayerCar_Script.BrakeButtonPressed = false;
             PlayerCar_Script.brakeValue = 0;
         }
-        Vector2 v = touch.position - firstTouch.position;
-        v /= totalTime;
     }
 }
