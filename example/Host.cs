@@ -74,8 +74,8 @@ public class Host
                 Engine.Send(Find(word[2]), "OnCollisionEnter", new Collision(new ContactPoint { otherCollider = Find<Collider>(word[1]) }));
                 break;
             case "trigger":
-                Engine.Send(Find(word[1]), "OnTriggerEnter", Find(word[2]).GetComponent<Collider>());
-                Engine.Send(Find(word[2]), "OnTriggerEnter", Find(word[1]).GetComponent<Collider>());
+                Engine.Send(Find(word[1]), "OnTriggerEnter", Find<Collider>(word[2]));
+                Engine.Send(Find(word[2]), "OnTriggerEnter", Find<Collider>(word[1]));
                 break;
             default:
                 return "? unknown command " + word[0] + "\n";
