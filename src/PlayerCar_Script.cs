@@ -249,7 +249,7 @@ public class PlayerCar_Script : MonoBehaviour
         labels.normal.textColor = Color.white;
         labels.fontSize = GetWidth(36f);
         labels.font = (Font)Resources.Load("28 Days Later_0");
-        myJoint = GetComponent("ConfigurableJoint") as ConfigurableJoint;
+        myJoint = GetComponent<ConfigurableJoint>();
         GetComponent<AudioSource>().PlayOneShot(enginstartsound);
         GetComponent<AudioSource>().clip = Idlesound;
         GetComponent<AudioSource>().PlayDelayed(2f);
