@@ -193,8 +193,6 @@ public class main_manue : MonoBehaviour
 		bool isLocked = PlayerPrefs.GetInt("LockedLevel" + level) == 0;
 		
 		Rect buttonRect = new Rect(x, y, w, h);
-		int buttonRectWidth = (int)buttonRect.width;
-		int buttonRectHeight = (int)buttonRect.height;
 		
 		if (GUI.Button(buttonRect, "", lvltextur) && !isLocked)
         {
