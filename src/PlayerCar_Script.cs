@@ -292,7 +292,7 @@ public class PlayerCar_Script : MonoBehaviour
             if (t != null)
                 t.Update(touch);
             else
-                t = BeginTracking(touch);
+                BeginTracking(touch);
         }
 
         System.Collections.ArrayList finishedTrackers = new System.Collections.ArrayList();
