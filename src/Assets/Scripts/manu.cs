@@ -16,13 +16,13 @@ public class manu : UnityEngine.MonoBehaviour
 
 	public UnityEngine.Texture2D dialogframe;
 
-	public UnityEngine.Rect playPos = default(UnityEngine.Rect);
+	public UnityEngine.Rect playPos;
 
-	public UnityEngine.Rect morePos = default(UnityEngine.Rect);
+	public UnityEngine.Rect morePos;
 
-	public UnityEngine.Rect titlePos = default(UnityEngine.Rect);
+	public UnityEngine.Rect titlePos;
 
-	private UnityEngine.Rect GroupRect = default(UnityEngine.Rect);
+	private UnityEngine.Rect GroupRect;
 
 	public bool Isdialog;
 
@@ -60,7 +60,7 @@ public class manu : UnityEngine.MonoBehaviour
 
 	public UnityEngine.GUIStyle labels;
 
-	public UnityEngine.Rect levelFramePos = default(UnityEngine.Rect);
+	public UnityEngine.Rect levelFramePos;
 
 	private bool isLoadingLevel;
 
@@ -268,7 +268,7 @@ public class manu : UnityEngine.MonoBehaviour
 		}
 	}
 
-	public virtual global::System.Collections.IEnumerator Load()
+	public virtual System.Collections.IEnumerator Load()
 	{
 		UnityEngine.Handheld.SetActivityIndicatorStyle(UnityEngine.AndroidActivityIndicatorStyle.Large);
 		UnityEngine.Handheld.StartActivityIndicator();
